@@ -48,7 +48,8 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// Drops every object of the scene before, builds the new one, then wakes its active objects.
+        /// Drops every object of the scene before, builds the new one, then wakes its active objects
+        /// and starts them, so the scene is ready before the next frame or click.
         /// </summary>
         public static void LoadLevel(int level)
         {
@@ -68,6 +69,7 @@ namespace UnityEngine
                     go.Wake();
                 }
             }
+            StartDue();
         }
 
         /// <summary>
@@ -77,14 +79,7 @@ namespace UnityEngine
         {
             Time.deltaTime = step * Time.timeScale;
             Coroutine[] running = coroutines.ToArray();
-            foreach (MonoBehaviour b in Behaviours())
-            {
-                if (!b.started)
-                {
-                    b.started = true;
-                    b.Run("Start");
-                }
-            }
+            StartDue();
             foreach (MonoBehaviour b in Behaviours())
             {
                 b.Run("Update");
@@ -104,6 +99,18 @@ namespace UnityEngine
             if (levelToLoad >= 0)
             {
                 LoadLevel(levelToLoad);
+            }
+        }
+
+        static void StartDue()
+        {
+            foreach (MonoBehaviour b in Behaviours())
+            {
+                if (!b.started)
+                {
+                    b.started = true;
+                    b.Run("Start");
+                }
             }
         }
 
