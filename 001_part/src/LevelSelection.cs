@@ -41,11 +41,11 @@ public class LevelSelection : MonoBehaviour
         {
             LvlBtns[i].GetComponent<Image>().color = normalColor;
         }
-        // With unlocks 3, LvlBtns[0] and [1] get enabled and Locks[0] and [1] hidden; the colour
-        // loop above recolours LvlBtns[1] and [2].
+        // With unlocks 3, LvlBtns[1] and [2] (levels 2 and 3) get enabled and Locks[0] and [1]
+        // hidden, the same buttons the colour loop above recolours.
         for (int i = 2; i <= unlocks; i++)
         {
-            LvlBtns[i - 2].GetComponent<Button>().enabled = true;
+            LvlBtns[i - 1].GetComponent<Button>().enabled = true;
             Locks[i - 2].SetActive(false);
         }
         if (!PlayerPrefsX.GetBool("sms_unlock_remove_ads", false))
