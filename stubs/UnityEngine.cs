@@ -605,6 +605,11 @@ namespace UnityEngine
             prefs = File.Exists(path) ? File.ReadAllLines(path).ToDictionary(line => line.Split('=')[0], line => line.Substring(line.IndexOf('=') + 1)) : new Dictionary<string, string>();
         }
 
+        public static bool HasKey(string key)
+        {
+            return prefs.ContainsKey(key);
+        }
+
         public static int GetInt(string key, int defaultValue = 0)
         {
             return prefs.ContainsKey(key) ? int.Parse(prefs[key]) : defaultValue;
