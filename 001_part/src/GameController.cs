@@ -66,6 +66,7 @@ public class GameController : MonoBehaviour
 
     void Start()
     {
+        StartCoroutine(SetCam());
     }
 
 	IEnumerator SetCam()
