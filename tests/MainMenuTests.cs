@@ -1,3 +1,4 @@
+using Soomla.Store;
 using UnityEngine;
 using Xunit;
 
@@ -67,5 +68,20 @@ public class MainMenuTests : StartTests
         Assert.Contains("banner hidden", Run("click Help"));
         Assert.Contains("banner shown", Run("click CrossHelp"));
         Assert.False(Shown("HelpDialouge"));
+    }
+
+    [Fact]
+    public void OnlyAPaidRemoveAdsPurchaseTurnsTheAdsOff()
+    {
+        Assert.DoesNotContain("banner hidden", Run("click Remove_Ads", "wait 0.02"));
+        Assert.False(PlayerPrefsX.GetBool("sms_unlock_remove_ads", false));
+
+        StoreInventory.answerPaid = true;
+        Run("click Remove_Ads");
+        Assert.True(PlayerPrefsX.GetBool("sms_unlock_remove_ads", false));
+        Assert.Contains("banner hidden", Run("wait 0.02"));
+        Drive(1, 3);
+        Assert.DoesNotContain("ad 2", Run("click BtnPause", "wait 0.3"));
+        Assert.True(Shown("PauseMenu"));
     }
 }

@@ -3,6 +3,19 @@ using Soomla.Store;
 
 public class LockInApps : MonoBehaviour
 {
+    // Registered once, with the first menu: a bought remove-ads good turns the ads off.
+    static LockInApps()
+    {
+        StoreEvents.OnItemPurchased += OnItemPurchased;
+    }
+
+    static void OnItemPurchased(string itemId)
+    {
+        if (itemId == Soomla.SoomlaTest.goods[0].ItemId)
+        {
+            PlayerPrefsX.SetBool("sms_unlock_remove_ads", true);
+        }
+    }
 
     // Use this for initialization
     void Start()
