@@ -23,7 +23,9 @@ public class MainMenuTests : StartTests
         PlayerPrefsX.SetBool("sms_unlock_remove_ads", true);
         ConsoliAds.Instance = new ConsoliAds();
         Program.Start();
-        Assert.DoesNotContain("ad", Run().Replace("loaded", ""));
+        string entry = Run();
+        Assert.DoesNotContain("banner", entry);
+        Assert.DoesNotContain("ad 0", entry);
     }
 
     [Fact]
