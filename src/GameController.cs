@@ -48,7 +48,6 @@ public class GameController : MonoBehaviour
     {
         Time.timeScale = 1;
         AudioListener.pause = false;
-        Time.timeScale = 1;
         gameFinished = false;
         timerPause = false;
         ActivateLevel();

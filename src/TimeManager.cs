@@ -24,7 +24,6 @@ public class TimeManager : MonoBehaviour
         if (currentTime > 0)
         {
             currentTime -= Time.deltaTime;
-            currentTime = currentTime;
 
             timeBar.value = currentTime;
         }
