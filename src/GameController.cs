@@ -257,7 +257,7 @@ public class GameController : MonoBehaviour
     }
     void Rotate()
     {
-        GameObject.Find("COM").gameObject.transform.Rotate(0, 0.5f, 0);
+        GameObject.Find("COM").transform.Rotate(0, 0.5f, 0);
     }
 
     IEnumerator Fail()
