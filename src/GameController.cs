@@ -165,7 +165,7 @@ public class GameController : MonoBehaviour
     {
         Debug.Log("Next");
         yield return new WaitForSeconds(0.15f);
-        // With 5 levels, finishing level 5 returns to scene 1 instead of advancing.
+        // Finishing the last of the Levels returns to scene 1 instead of advancing.
         if (Game_Manager.Instance.currentLevel < Levels.Count)
         {
             Game_Manager.Instance.currentLevel += 1;
